@@ -165,10 +165,10 @@ namespace LC
                     picPreview.Image = null;
                     return;
                 }
-                string sPath = SkinList[(string)lbSkinning.Items[lbSkinning.SelectedIndex]] + @"\" + current_skin.PreviewImage;
+                string sPath = SkinList[(string)lbSkinning.Items[lbSkinning.SelectedIndex]] + "/" + current_skin.PreviewImage;
                 picPreview.Image = new Bitmap(sPath);
                 txtDescription.Text = current_skin.Name + " v" + current_skin.Version + " by " + current_skin.Author + " [" + current_skin.pubDate + "]. " + current_skin.Note;
-                if (Config.Skinname != SkinList[(string)lbSkinning.Items[lbSkinning.SelectedIndex]])
+                if (Config.Skinname != (string)lbSkinning.Items[lbSkinning.SelectedIndex])
                     btnChooseSkin.Enabled = true;
                 else
                     btnChooseSkin.Enabled = false;
@@ -190,7 +190,7 @@ namespace LC
         {
             if (lbSkinning.SelectedIndex != -1)
             {
-                if (Config.Skinname != SkinList[(string)lbSkinning.Items[lbSkinning.SelectedIndex]])
+                if (Config.Skinname != (string)lbSkinning.Items[lbSkinning.SelectedIndex])
                     Config.Skinname = (string)lbSkinning.Items[lbSkinning.SelectedIndex];
             }
         }
