@@ -128,7 +128,7 @@ namespace LC
         {
             lbSkinning.Items.Clear();
             Skins.GetAvailableSkins(SkinList);
-            if (SkinList == null)
+            if (SkinList.Count == 0)
             {
                 txtDescription.Text = "< No Skins Loaded >";
                 return;
@@ -152,6 +152,10 @@ namespace LC
                 // Clearing first makes a failed load show the error text instead of the previously
                 // selected skin's details.
                 current_skin = null;
+                // Releases the previous preview's bitmap and the lock it holds on its file.
+                if (picPreview.Image != null)
+                    picPreview.Image.Dispose();
+                picPreview.Image = null;
                 try
                 {
                     // Any exception while loading is swallowed; the null check below then shows
@@ -166,7 +170,9 @@ namespace LC
                     return;
                 }
                 string sPath = SkinList[(string)lbSkinning.Items[lbSkinning.SelectedIndex]] + "/" + current_skin.PreviewImage;
-                picPreview.Image = new Bitmap(sPath);
+                // A missing or unset preview image leaves the preview empty.
+                if (System.IO.File.Exists(sPath))
+                    picPreview.Image = new Bitmap(sPath);
                 txtDescription.Text = current_skin.Name + " v" + current_skin.Version + " by " + current_skin.Author + " [" + current_skin.pubDate + "]. " + current_skin.Note;
                 if (Config.Skinname != (string)lbSkinning.Items[lbSkinning.SelectedIndex])
                     btnChooseSkin.Enabled = true;

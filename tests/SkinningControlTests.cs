@@ -47,6 +47,7 @@ public class SkinningControlTests
     {
         AddSkin("Blue");
         AddSkin("Broken", "<Skin><Name>");
+        AddSkin("Bare", "<Skin><Name>Bare</Name></Skin>");
         SkinningControl c = new SkinningControl();
         PictureBox preview = (PictureBox)c.Controls["picPreview"];
         List(c).SelectedItem = "Blue";
@@ -54,6 +55,9 @@ public class SkinningControlTests
         Assert.Equal(new Size(3, 2), preview.Image.Size);
         List(c).SelectedItem = "Broken";
         Assert.Equal("< Error Loading Skin >", c.Controls["txtDescription"].Text);
+        Assert.Null(preview.Image);
+        List(c).SelectedItem = "Bare";
+        Assert.Equal("Bare v by  []. ", c.Controls["txtDescription"].Text);
         Assert.Null(preview.Image);
     }
 
